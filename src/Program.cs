@@ -41,7 +41,7 @@ namespace ArialNarrowItalicAndBoldExportDemo
             File.WriteAllBytes(OutputFileName, renderedBytes);
 
             // operating system specific
-            Process.Start(OutputFileName);
+            Process.Start(new ProcessStartInfo(OutputFileName) { UseShellExecute = true });
         }
 
         // Registers the font files under a family name that differs from the fonts' real family
